@@ -1,0 +1,15 @@
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Ad lifecycle events; FireAdClosing comes before FireAdClosed.
+    /// </summary>
+    internal interface IAdListener
+    {
+        void FireAdLoaded();
+        void FireAdFailedToLoad(string message);
+        void FireAdOpened();
+        void FireAdClosing();
+        void FireAdClosed();
+        void FireAdLeftApplication();
+    }
+}
