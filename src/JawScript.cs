@@ -107,6 +107,10 @@ public class JawScript : MonoBehaviour {
                 Excavator.GetComponent<RCCCarControllerV2> ().enabled = false;
                 SandInTruck.SetActive (true);
                 winDialogue.SetActive (true);
+                // Same unlock rule as the other stages: at most one step, capped at 9.
+                if (PlayerPrefs.GetInt ("OpenLevels") < 9 && PlayerPrefs.GetInt ("OpenLevels") <= LevelManager.Instance.currentLevel.LevelNumber) {
+                    PlayerPrefs.SetInt ("OpenLevels", PlayerPrefs.GetInt ("OpenLevels") + 1);
+                }
             } else {
                 SandInTruck.SetActive (true);
                 isTruckReadyToActivate = true;

@@ -56,6 +56,7 @@ public class PauseScript : MonoBehaviour {
 			isClickTouch = true;
 		} else {
 			PlayerPrefs.SetInt ("isOnSteering",1);
+			PlayerPrefs.SetInt ("isOnTilt", 0);
 			TouchBtn.GetComponent<Image> ().sprite = CrossImg;
 			SteeringBtn.GetComponent<Image> ().sprite = CheckImg;
 			TiltBtn.GetComponent<Image> ().sprite = CrossImg;

@@ -52,6 +52,8 @@ public class RollerScript : MonoBehaviour {
 		if (other.gameObject.tag == "Apply") {
 			Debug.Log (count);
 			count ++;
+			// Disabled so each patch counts only once toward 16, as the truck does.
+			other.GetComponent<BoxCollider>().enabled=false;
 			other.GetComponent<Renderer> ().material.SetTexture ("_MainTex", newTexture);					
 		}	
 		if (other.gameObject.tag == "RoadMark") {

@@ -186,6 +186,14 @@ public class GameTests {
 		Assert.True (Get ("TruckArrow").activeSelf && Get ("RoadMarker").activeSelf && Get ("SandInTruck").activeSelf);
 	}
 
+	[Fact]
+	public void DeliveringSandWinsLevelOneAndUnlocksLevelTwo () {
+		Play (0, Level (1), "enter Jaw Beach", "enter Jaw Truck");
+		Assert.True (Get ("WinDialogue").activeSelf && Get ("SandInTruck").activeSelf);
+		Assert.False (Driven ("Excavator") || Driven ("Truck"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("OpenLevels"));
+	}
+
 	// Job 11
 	[Fact]
 	public void TruckCountsEachPatchOnceAndWinsLevelTwo () {
@@ -205,8 +213,10 @@ public class GameTests {
 	[Fact]
 	public void RollerWinsLevelThreeAndUnlocksTheNext () {
 		Play (3, Level (3));
-		Do (Patches ("Roller"));
-		Assert.Equal ("Rolled", Texture ("Patch16"));
+		Do (Enumerable.Repeat ("enter Roller Patch1", 16).Concat (Patches ("Roller", 2, 15)));
+		Assert.Equal ("Rolled", Texture ("Patch1"));
+		Assert.False (Get ("WinDialogue").activeSelf);
+		Do (Patches ("Roller", 16, 16));
 		Assert.True (Get ("WinDialogue").activeSelf);
 		Assert.False (Driven ("Roller"));
 		Assert.Equal (4, PlayerPrefs.GetInt ("OpenLevels"));
@@ -250,12 +260,16 @@ public class GameTests {
 	// Job 15
 	[Fact]
 	public void PauseMenuStoresTheControlModeAndTogglesSound () {
-		Play (0, Level (1), "click OnClickTilit");
+		Play (0, Level (1), "click OnClickSteering");
+		Assert.Equal ((0, 1), (PlayerPrefs.GetInt ("isOnTilt"), PlayerPrefs.GetInt ("isOnSteering")));
+		Do (new[] { "click OnClickTilit" });
 		Assert.Equal ((1, 0), (PlayerPrefs.GetInt ("isOnTilt"), PlayerPrefs.GetInt ("isOnSteering")));
 		Assert.Equal ("Check", Get ("TiltBtn").GetComponent<Image> ().sprite.name);
 		Assert.Equal ("Cross", Get ("TouchBtn").GetComponent<Image> ().sprite.name);
-		Do (new[] { "click OnClickSteering" });
+		// Touch, pressed first while touch counts as chosen, stores steering and clears tilt.
+		Do (new[] { "click OnClickTouch" });
 		Assert.Equal ((0, 1), (PlayerPrefs.GetInt ("isOnTilt"), PlayerPrefs.GetInt ("isOnSteering")));
+		Assert.Equal ("Check", Get ("SteeringBtn").GetComponent<Image> ().sprite.name);
 		Do (new[] { "click OnclickSound" });
 		Assert.Equal (0, AudioListener.volume);
 		Assert.Equal ("Cross", Get ("SoundBtn").GetComponent<Image> ().sprite.name);
