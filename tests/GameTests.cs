@@ -22,11 +22,11 @@ public class GameTests {
 		Host.Start ();
 		if (openLevels > 0)
 			PlayerPrefs.SetInt ("OpenLevels", openLevels);
-		Do (commands.SelectMany (c => c as IEnumerable<string> ?? new[] { (string)c }));
+		Do (commands);
 	}
 
-	static void Do (IEnumerable<string> commands) {
-		foreach (var command in commands)
+	static void Do (params object[] commands) {
+		foreach (var command in commands.SelectMany (c => c as IEnumerable<string> ?? new[] { (string)c }))
 			Host.Do (command);
 	}
 
@@ -63,7 +63,7 @@ public class GameTests {
 	public void PlayShowsLoadingAndLoadsTheLevelSelect () {
 		Play (0);
 		var loading = Get ("Loading");
-		Do (new[] { "click PlayButtonPressed" });
+		Do ("click PlayButtonPressed");
 		Assert.True (loading.activeSelf);
 		Assert.Equal (1, Scene);
 	}
@@ -76,7 +76,7 @@ public class GameTests {
 		Assert.False (Get ("Lock3").activeSelf);
 		Assert.True (Get ("Lock4").activeSelf);
 		var levelManager = Get ("LevelManager");
-		Do (new[] { "click GamePlay 1" });
+		Do ("click GamePlay 1");
 		Assert.Same (levelManager, GameObject.Find ("LevelManager"));
 	}
 
@@ -88,7 +88,7 @@ public class GameTests {
 		Assert.True (Get ("Panel2").activeSelf);
 		Assert.False (Get ("RightMovebtn").GetComponent<Button> ().enabled);
 		Assert.True (Get ("LeftMoveBtn").GetComponent<Button> ().enabled);
-		Do (new[] { "click oNcLICKMoveleft" });
+		Do ("click oNcLICKMoveleft");
 		Assert.True (Get ("Panel1").activeSelf);
 		Assert.False (Get ("Panel2").activeSelf);
 		Assert.False (Get ("LeftMoveBtn").GetComponent<Button> ().enabled);
@@ -123,9 +123,9 @@ public class GameTests {
 	[Fact]
 	public void ClockCountsDownAndTimeOutShowsDefeat () {
 		Play (0, Level (1));
-		Do (new[] { "wait 55" });
+		Do ("wait 55");
 		Assert.Equal ("02 : 04", Get ("TimeText").GetComponent<Text> ().text);
-		Do (new[] { "wait 125" });
+		Do ("wait 125");
 		Assert.True (Get ("DefeatDialogue").activeSelf);
 		Assert.Equal (0, Time.timeScale);
 		Assert.False (Driven ("Excavator"));
@@ -138,9 +138,9 @@ public class GameTests {
 		var shown = Get ("TimeText").GetComponent<Text> ().text;
 		Assert.True (Get ("PauseDialog").activeSelf);
 		Assert.False (Driven ("Roller"));
-		Do (new[] { "wait 5" });
+		Do ("wait 5");
 		Assert.Equal (shown, Get ("TimeText").GetComponent<Text> ().text);
-		Do (new[] { "click Resume" });
+		Do ("click Resume");
 		Assert.True (Driven ("Roller"));
 		Assert.False (Get ("PauseDialog").activeSelf);
 		Assert.Equal (1, Time.timeScale);
@@ -152,9 +152,9 @@ public class GameTests {
 		Play (0, Level (1), "click paused", "click Restart");
 		Assert.Equal (2, Scene);
 		Assert.Equal (1, Time.timeScale);
-		Do (new[] { "click SelectLevel" });
+		Do ("click SelectLevel");
 		Assert.Equal (1, Scene);
-		Do (new[] { "click GamePlay 1", "click MainMenu" });
+		Do ("click GamePlay 1", "click MainMenu");
 		Assert.Equal (0, Scene);
 		Do (Level (1).Append ("click Exit"));
 		Assert.Equal (0, Scene);
@@ -176,7 +176,7 @@ public class GameTests {
 		Play (0, Level (5), "enter Jaw Beach");
 		Assert.True (Get ("SandInBucket").activeSelf);
 		Assert.Same (Get ("Truck").transform, Get ("ExcavatorArrow").GetComponent<AbstractTargetFollower> ().target);
-		Do (new[] { "enter Jaw Truck" });
+		Do ("enter Jaw Truck");
 		var excavator = Get ("Excavator").transform;
 		Assert.Equal ((432f, 169f), (excavator.position.x, excavator.position.z));
 		Assert.Equal (270f, excavator.eulerAngles.y, 2);
@@ -243,16 +243,16 @@ public class GameTests {
 		Assert.Equal (20f, Get ("Joint2").transform.eulerAngles.x, 2);
 		Assert.Equal (5f, Get ("LeftRight").transform.position.x);
 		Assert.False (Get ("ParentCam").GetComponent<CameraController> ().enabled);
-		Do (new[] { "drag 40" });
+		Do ("drag 40");
 		Assert.Equal (0f, Get ("ParentCam").transform.eulerAngles.y);
-		Do (new[] { "click EnableCamRotation", "drag 40" });
+		Do ("click EnableCamRotation", "drag 40");
 		Assert.Equal (40f, Get ("ParentCam").transform.eulerAngles.y, 2);
-		Do (new[] { "enter Excavator SandZone" });
+		Do ("enter Excavator SandZone");
 		Assert.Equal (288.7f, Get ("Excavator").transform.position.x);
 		Assert.True (Get ("Excavator").GetComponent<Rigidbody> ().isKinematic);
 		Assert.True (Get ("EnableOnHydraulic").activeSelf);
 		Assert.False (Get ("FrontCam").activeSelf);
-		Do (new[] { "wait 1" });
+		Do ("wait 1");
 		Assert.True (Get ("FrontCam").activeSelf);
 		Assert.False (Get ("MainCam").activeSelf);
 	}
@@ -262,24 +262,24 @@ public class GameTests {
 	public void PauseMenuStoresTheControlModeAndTogglesSound () {
 		Play (0, Level (1), "click OnClickSteering");
 		Assert.Equal ((0, 1), (PlayerPrefs.GetInt ("isOnTilt"), PlayerPrefs.GetInt ("isOnSteering")));
-		Do (new[] { "click OnClickTilit" });
+		Do ("click OnClickTilit");
 		Assert.Equal ((1, 0), (PlayerPrefs.GetInt ("isOnTilt"), PlayerPrefs.GetInt ("isOnSteering")));
 		Assert.Equal ("Check", Get ("TiltBtn").GetComponent<Image> ().sprite.name);
 		Assert.Equal ("Cross", Get ("TouchBtn").GetComponent<Image> ().sprite.name);
 		// Touch, pressed first while touch counts as chosen, stores steering and clears tilt.
-		Do (new[] { "click OnClickTouch" });
+		Do ("click OnClickTouch");
 		Assert.Equal ((0, 1), (PlayerPrefs.GetInt ("isOnTilt"), PlayerPrefs.GetInt ("isOnSteering")));
 		Assert.Equal ("Check", Get ("SteeringBtn").GetComponent<Image> ().sprite.name);
-		Do (new[] { "click OnclickSound" });
+		Do ("click OnclickSound");
 		Assert.Equal (0, AudioListener.volume);
 		Assert.Equal ("Cross", Get ("SoundBtn").GetComponent<Image> ().sprite.name);
-		Do (new[] { "click PauseButtonPressed" });
+		Do ("click PauseButtonPressed");
 		Assert.Equal (0, Time.timeScale);
 		Assert.True (Get ("SettingCanvas").activeSelf);
-		Do (new[] { "click ResumeButtonPressed" });
+		Do ("click ResumeButtonPressed");
 		Assert.Equal (1, Time.timeScale);
 		Assert.False (Get ("SettingCanvas").activeSelf);
-		Do (new[] { "click HomeButtonPressed" });
+		Do ("click HomeButtonPressed");
 		Assert.Equal (0, Scene);
 	}
 
@@ -293,7 +293,7 @@ public class GameTests {
 		Assert.Equal (0f, camera.eulerAngles.y, 2);
 		PlayerPrefs.SetInt ("CameraTarget", 1);
 		Get ("MainCam").GetComponent<SmoothFollow> ().target2 = Get ("Truck").transform;
-		Do (new[] { "wait 0.02" });
+		Do ("wait 0.02");
 		Assert.Same (Get ("Truck").transform, CameraTarget);
 	}
 
@@ -332,7 +332,7 @@ public class GameTests {
 	[Fact]
 	public void TheWholeRoadOnTheLastLevelHandsOverAndUnlocksPastNineNever () {
 		Play (9, Level (10));
-		Do (new[] { "enter Jaw Beach", "enter Jaw Truck" }.Concat (Patches ("Truck")));
+		Do ("enter Jaw Beach", "enter Jaw Truck", Patches ("Truck"));
 		Assert.True (Driven ("Roller"));
 		Assert.False (Driven ("Truck"));
 		Assert.True (Get ("Truck").GetComponent<Rigidbody> ().isKinematic && Get ("RollerArrow").activeSelf);
@@ -351,7 +351,7 @@ public class GameTests {
 		Play (0, Level (5), "enter Jaw Beach", "enter Jaw Truck", "wait 174");
 		Assert.Equal ("00 : 05", Get ("TimeText").GetComponent<Text> ().text);
 		Assert.True (Driven ("Excavator") && Driven ("Truck"));
-		Do (new[] { "wait 6" });
+		Do ("wait 6");
 		Assert.False (Driven ("Excavator") || Driven ("Truck"));
 		Assert.True (Get ("DefeatDialogue").activeSelf);
 	}
@@ -399,10 +399,10 @@ public class GameTests {
 		var excavator = Get ("Excavator").transform;
 		Assert.Equal (436.33f, excavator.position.x);
 		Assert.True (Get ("ParentCam").GetComponent<CameraController> ().enabled);
-		Do (new[] { "enter Excavator SandZone" });
+		Do ("enter Excavator SandZone");
 		Assert.Equal (436.33f, excavator.position.x);
 		excavator.position = new Vector3 (0, 0, 0);
-		Do (new[] { "enter Excavator TruckZone" });
+		Do ("enter Excavator TruckZone");
 		Assert.Equal (436.33f, excavator.position.x);
 	}
 
@@ -417,7 +417,7 @@ public class GameTests {
 		var sun = Get ("Sun").GetComponent<DayCicleTime> ();
 		sun.totalSeconds = seconds;
 		sun._counter = 0;
-		Do (new[] { "wait 0.02" });
+		Do ("wait 0.02");
 		Assert.Equal ((days, hours), (sun.days, sun.hours));
 		Assert.Equal (intensity, Get ("Sun").GetComponent<Light> ().intensity, 3);
 	}
