@@ -48,10 +48,16 @@ public class LevelController : MonoBehaviour
 
     public GameObject OnButtonClick;
 
+    static LevelController kept;
+
     // Use this for initialization
     void Start()
     {
-        // Kept alive across scene loads, so the gameplay scene can find it by name for Next.
+        // Kept alive across scene loads, so the gameplay scene can find it by name for Next. The
+        // one kept from an earlier visit, whose scene objects are gone, is destroyed.
+        if (kept)
+            Destroy(kept.gameObject);
+        kept = this;
         DontDestroyOnLoad(transform.gameObject);
 
         // A missing key reads as 0, so level 1 always counts as open. Higher values are capped at

@@ -21,8 +21,10 @@ public class PainterScript : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        // Stays true on every frame once all 16 pieces are painted.
-        if (count == 16) {
+        // 16 pieces, or more when one frame counts a piece twice, win the level. Count is reset
+        // first so the win block and its interstitial run only once.
+        if (count >= 16) {
+            count = 0;
             gameObject.GetComponent<RCCCarControllerV2> ().enabled = false;
 
 

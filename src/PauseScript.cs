@@ -19,8 +19,8 @@ public class PauseScript : MonoBehaviour {
 	bool IsClickSteering;
 	public GameObject SteeringBtn;
 	/// <summary>
-	/// The mute state lives only in this field and is never written to PlayerPrefs, so it starts
-	/// unmuted whenever this component loads.
+	/// The mute state is never written to PlayerPrefs; Start reads it back from the global
+	/// AudioListener.volume, which outlives scene loads.
 	/// </summary>
 	bool IsClickSound =true;
 	public GameObject SoundBtn;
@@ -30,7 +30,7 @@ public class PauseScript : MonoBehaviour {
 	public GameObject ButtonSound;
 	// Use this for initialization
 	void Start () {	
-	
+		IsClickSound = AudioListener.volume != 0;
 	}
 	
 	// Update is called once per frame
@@ -46,7 +46,9 @@ public class PauseScript : MonoBehaviour {
 	}
 	public void OnClickTouch(){
 		ButtonSound.GetComponent<AudioSource> ().Play ();
-		// Touch mode is stored as isOnTilt and isOnSteering both set to 0.
+		// Touch mode is stored as isOnTilt and isOnSteering both set to 0, whether or not touch was
+		// already chosen. Tilt and steering are cleared, so their next press chooses them.
+		isClicktilt = IsClickSteering = false;
 		if (!isClickTouch) {
 			PlayerPrefs.SetInt ("isOnTilt", 0);
 			PlayerPrefs.SetInt ("isOnSteering",0);
@@ -55,12 +57,12 @@ public class PauseScript : MonoBehaviour {
 			TiltBtn.GetComponent<Image> ().sprite = CrossImg;
 			isClickTouch = true;
 		} else {
-			PlayerPrefs.SetInt ("isOnSteering",1);
+			PlayerPrefs.SetInt ("isOnSteering",0);
 			PlayerPrefs.SetInt ("isOnTilt", 0);
-			TouchBtn.GetComponent<Image> ().sprite = CrossImg;
-			SteeringBtn.GetComponent<Image> ().sprite = CheckImg;
+			TouchBtn.GetComponent<Image> ().sprite = CheckImg;
+			SteeringBtn.GetComponent<Image> ().sprite = CrossImg;
 			TiltBtn.GetComponent<Image> ().sprite = CrossImg;
-			isClickTouch = false;
+			isClickTouch = true;
 		}
 	}
 
@@ -74,6 +76,7 @@ public class PauseScript : MonoBehaviour {
 			SteeringBtn.GetComponent<Image> ().sprite = CrossImg;
 			TouchBtn.GetComponent<Image> ().sprite = CrossImg;
 			isClicktilt = true;
+			IsClickSteering = false;
 		} else {
 			PlayerPrefs.SetInt ("isOnTilt", 0);
 			PlayerPrefs.SetInt ("isOnSteering",0);
@@ -92,6 +95,7 @@ public class PauseScript : MonoBehaviour {
 			SteeringBtn.GetComponent<Image> ().sprite = CheckImg;
 			TouchBtn.GetComponent<Image> ().sprite = CrossImg;
 			IsClickSteering = true;
+			isClicktilt = false;
 		} else {
 			PlayerPrefs.SetInt ("isOnSteering",0);
 			PlayerPrefs.SetInt ("isOnTilt", 0);

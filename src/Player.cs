@@ -31,9 +31,10 @@ public class Player : MonoBehaviour
 	public void Joint2SliderUsed()
 	{
 		ParentCam.GetComponent<CameraController>().enabled=false;
-		// RotateAdd adds the slider value on every call, so repeated slider events add up. A value
-		// of 10 sent three times turns the joint 30 degrees.
-		iTween.RotateAdd(Joint2, iTween.Hash("x", Joint2Slider.GetComponent<Slider>().value, "easeType", iTween.EaseType.linear, "loopType", "none"));
+		// RotateAdd adds the slider's change since the last event (temp2), so the joint follows the
+		// slider however many events a drag sends.
+		iTween.RotateAdd(Joint2, iTween.Hash("x", Joint2Slider.GetComponent<Slider>().value - temp2, "easeType", iTween.EaseType.linear, "loopType", "none"));
+		temp2 = Joint2Slider.GetComponent<Slider>().value;
 	}
 	public void LeftRightSliderUsed()
 	{

@@ -15,9 +15,9 @@ public class RollerScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// 16 patches finish the roller stage. Count is reset first so this block runs only once
-		// per 16 hits.
-		if (count == 16) {
+		// 16 patches finish the roller stage, as the truck's. Count is reset first so this block
+		// runs only once per 16 hits.
+		if (count >= 16) {
 			count = 0;
 			// Level 3 ends at the roller. Other levels hand over to the painter.
 			if (LevelManager.Instance.currentLevel.LevelNumber == 3) {

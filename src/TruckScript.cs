@@ -17,8 +17,9 @@ public class TruckScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {			    
-		// 16 patches finish the truck stage. Count is reset first so the handover runs only once.
-		if (count == 16) {	
+		// 16 patches finish the truck stage; count passes 16 when one frame counts a patch twice.
+		// Count is reset first so the handover runs only once.
+		if (count >= 16) {	
 			count = 0;
 			// Level 2 ends at the truck. Other levels hand over to the roller.
 			if (LevelManager.Instance.currentLevel.LevelNumber == 2) {

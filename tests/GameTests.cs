@@ -54,6 +54,15 @@ public class GameTests {
 		return Get (patch).GetComponent<Renderer> ().material.mainTexture.name;
 	}
 
+	/// <summary>
+	/// The physics reports the patch twice in one frame, as two colliders of the vehicle touch it.
+	/// </summary>
+	static void TwoContacts (string vehicle, string patch) {
+		for (int i = 0; i < 2; i++)
+			Get (vehicle).SendMessage ("OnTriggerEnter", Get (patch).GetComponent<Collider> ());
+		Do ("wait 0.02");
+	}
+
 	static Transform CameraTarget {
 		get { return Get ("MainCam").GetComponent<SmoothFollow> ().target; }
 	}
@@ -78,6 +87,10 @@ public class GameTests {
 		var levelManager = Get ("LevelManager");
 		Do ("click GamePlay 1");
 		Assert.Same (levelManager, GameObject.Find ("LevelManager"));
+		// A second visit keeps only its own controller.
+		Do ("click SelectLevel", "click GamePlay 1");
+		Assert.Single (Engine.Objects, o => o.GetComponent<LevelController> ());
+		Assert.NotSame (levelManager, GameObject.Find ("LevelManager"));
 	}
 
 	// Job 3
@@ -207,6 +220,9 @@ public class GameTests {
 		Assert.True (Get ("WinDialogue").activeSelf);
 		Assert.False (Driven ("Truck"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("OpenLevels"));
+		Play (2, Level (2), Patches ("Truck", 1, 15));
+		TwoContacts ("Truck", "Patch16");
+		Assert.True (Get ("WinDialogue").activeSelf);
 	}
 
 	// Job 12
@@ -220,6 +236,9 @@ public class GameTests {
 		Assert.True (Get ("WinDialogue").activeSelf);
 		Assert.False (Driven ("Roller"));
 		Assert.Equal (4, PlayerPrefs.GetInt ("OpenLevels"));
+		Play (3, Level (3), Patches ("Roller", 1, 15));
+		TwoContacts ("Roller", "Patch16");
+		Assert.True (Get ("WinDialogue").activeSelf);
 	}
 
 	// Job 13
@@ -233,6 +252,9 @@ public class GameTests {
 		Assert.True (Get ("WinDialogue").activeSelf);
 		Assert.False (Driven ("Painter"));
 		Assert.Equal (5, PlayerPrefs.GetInt ("OpenLevels"));
+		Play (4, Level (4), Patches ("Painter", 1, 15));
+		TwoContacts ("Painter", "Patch16");
+		Assert.True (Get ("WinDialogue").activeSelf);
 	}
 
 	// Job 14
@@ -240,7 +262,7 @@ public class GameTests {
 	public void SlidersMoveTheArmAndZonesSnapTheLoader () {
 		Play (0, Level (1), "set Joint1Slider 30", "set Joint2Slider 10", "set Joint2Slider 10", "set LeftRightSlider 5");
 		Assert.Equal (30f, Get ("Joint1").transform.eulerAngles.x, 2);
-		Assert.Equal (20f, Get ("Joint2").transform.eulerAngles.x, 2);
+		Assert.Equal (10f, Get ("Joint2").transform.eulerAngles.x, 2);
 		Assert.Equal (5f, Get ("LeftRight").transform.position.x);
 		Assert.False (Get ("ParentCam").GetComponent<CameraController> ().enabled);
 		Do ("drag 40");
@@ -266,10 +288,13 @@ public class GameTests {
 		Assert.Equal ((1, 0), (PlayerPrefs.GetInt ("isOnTilt"), PlayerPrefs.GetInt ("isOnSteering")));
 		Assert.Equal ("Check", Get ("TiltBtn").GetComponent<Image> ().sprite.name);
 		Assert.Equal ("Cross", Get ("TouchBtn").GetComponent<Image> ().sprite.name);
-		// Touch, pressed first while touch counts as chosen, stores steering and clears tilt.
+		// Touch, pressed first while touch counts as chosen, stores touch.
 		Do ("click OnClickTouch");
+		Assert.Equal ((0, 0), (PlayerPrefs.GetInt ("isOnTilt"), PlayerPrefs.GetInt ("isOnSteering")));
+		Assert.Equal ("Check", Get ("TouchBtn").GetComponent<Image> ().sprite.name);
+		// Steering, pressed again after other modes were chosen, chooses steering.
+		Do ("click OnClickSteering");
 		Assert.Equal ((0, 1), (PlayerPrefs.GetInt ("isOnTilt"), PlayerPrefs.GetInt ("isOnSteering")));
-		Assert.Equal ("Check", Get ("SteeringBtn").GetComponent<Image> ().sprite.name);
 		Do ("click OnclickSound");
 		Assert.Equal (0, AudioListener.volume);
 		Assert.Equal ("Cross", Get ("SoundBtn").GetComponent<Image> ().sprite.name);

@@ -65,14 +65,17 @@ namespace UnityEngine {
 				return false;
 			scene = pending;
 			pending = -1;
-			foreach (var gameObject in Objects.Where (o => !o.kept).ToArray ()) {
-				Objects.Remove (gameObject);
-				gameObject.destroyed = true;
-				gameObject.components.ForEach (c => c.destroyed = true);
-			}
+			foreach (var gameObject in Objects.Where (o => !o.kept).ToArray ())
+				Destroy (gameObject);
 			invokes.RemoveAll (i => !i.script);
 			Scenes[scene] ();
 			return true;
+		}
+
+		internal static void Destroy (GameObject gameObject) {
+			Objects.Remove (gameObject);
+			gameObject.destroyed = true;
+			gameObject.components.ForEach (c => c.destroyed = true);
 		}
 
 		/// <summary>

@@ -21,6 +21,13 @@ namespace UnityEngine {
 		public static void DontDestroyOnLoad (Object target) {
 			target.kept = true;
 		}
+
+		/// <summary>
+		/// Destroys a game object at once, where Unity waits for the frame's end.
+		/// </summary>
+		public static void Destroy (Object obj) {
+			Engine.Destroy ((GameObject)obj);
+		}
 	}
 
 	public sealed class GameObject : Object {
