@@ -63,7 +63,7 @@ public class CustomController : MonoBehaviour {
         // Each path chooses which vehicle the player drives. Only that vehicle's controller is
         // enabled, and the camera follows it. Excavator paths also set a spawn position and
         // heading.
-        if (LevelManager.Instance.currentLevel.path == 0) {
+        if (LevelManager.Instance.currentLevel.path == HorsePaths.path1) {
             Excavator.transform.position = new Vector3 (300, 0, 282);
             Excavator.transform.rotation = Quaternion.Euler (0, 0, 0);
             MainCam.GetComponent<SmoothFollow> ().target = Excavator.transform;
@@ -266,8 +266,8 @@ public class CustomController : MonoBehaviour {
             min = (int)timer / 60;
             sec = (int)timer % 60;
 
-            minsString = string.Empty + min;
-            secString = string.Empty + sec;
+            minsString = min.ToString ();
+            secString = sec.ToString ();
 
             if (sec < 10) {
                 secString = "0" + secString;
