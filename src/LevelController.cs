@@ -85,7 +85,7 @@ public class LevelController : MonoBehaviour
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.Escape))
-            UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex - 1);
+            SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex - 1);
 
     }
 
@@ -98,14 +98,14 @@ public class LevelController : MonoBehaviour
         LevelManager.Instance.currentLevel.LevelNumber = levelNum;
         OnButtonClick.GetComponent<AudioSource>().Play();
         Loading.SetActive(true);
-        UnityEngine.SceneManagement.SceneManager.LoadScene(2);
+        SceneManager.LoadScene(2);
         
     }
 
     public void Back()
     {
         OnButtonClick.GetComponent<AudioSource>().Play();
-        UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex - 1);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex - 1);
     }
 
 
