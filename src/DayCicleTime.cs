@@ -153,8 +153,7 @@ public class DayCicleTime : MonoBehaviour {
 
     public string getTimeString()
     {
-        var time = "h:m:s = " + hours + ":" + minutes + ":" + seconds;
-        return time;
+        return "h:m:s = " + hours + ":" + minutes + ":" + seconds;
     }
 
     private bool ClockTick()
@@ -167,8 +166,7 @@ public class DayCicleTime : MonoBehaviour {
         {
             ret = true;
             var tmp = Mathf.FloorToInt(_counter / _tickTime);
-            var mod = _counter % _tickTime; //"Float" Modulo
-            _counter = mod;
+            _counter %= _tickTime;
             totalSeconds += tmp;
         }
         return ret;
