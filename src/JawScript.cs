@@ -29,7 +29,7 @@ public class JawScript : MonoBehaviour {
     public GameObject TruckArrow;
 
 
-    bool isGarbageInside;
+    bool isSandInside;
     bool isTruckReadyToActivate;
 
 
@@ -46,7 +46,7 @@ public class JawScript : MonoBehaviour {
 
         // The isAlreadyEntered flags make each block run only once, even though the conditions
         // stay true on every frame afterwards.
-        if (isGarbageInside == true && isAlreadyEntered == false) {
+        if (isSandInside == true && isAlreadyEntered == false) {
             Excavator.GetComponent<RCCCarControllerV2> ().enabled = true;
             Excavator.GetComponent<Rigidbody> ().isKinematic = false;
             MainCam.SetActive (true);
@@ -92,11 +92,11 @@ public class JawScript : MonoBehaviour {
 
         if (other.gameObject.tag == "Beach") {
             SandInBucket.SetActive (true);
-            isGarbageInside = true;
+            isSandInside = true;
             // With sand in the bucket, the guide arrow now points at the truck.
             ExcavatorArrow.GetComponent<UnityStandardAssets.Cameras.AbstractTargetFollower> ().SetTarget (Truck.transform);
         }
-        if (other.gameObject.tag == "Truck" && isGarbageInside == true) {
+        if (other.gameObject.tag == "Truck" && isSandInside == true) {
             Debug.Log ("collided with truck");
 
 

@@ -8,8 +8,8 @@ using UnityEngine.UI;
 public class Player : MonoBehaviour 
 {
 	public GameObject MainCam,FrontCam,ParentCam,Joint1,Joint1Slider,Joint2,Joint2Slider,LeftRight,LeftRightSlider,hydraulic1,hydraulic2,hydraulicButton,DisableOnHydraulic,EnableOnHydraulic;
-    bool isCollidedWithFinish, isGarbageInside,isDone,isHydraulicPressed;
-    float temp1, temp2;
+    bool isCollidedWithFinish, isSandInside,isDone,isHydraulicPressed;
+    float temp1, lastJoint2Value;
     // Use this for initialization
     void Start()
     {
@@ -31,10 +31,10 @@ public class Player : MonoBehaviour
 	public void Joint2SliderUsed()
 	{
 		ParentCam.GetComponent<CameraController>().enabled=false;
-		// RotateAdd adds the slider's change since the last event (temp2), so the joint follows the
-		// slider however many events a drag sends.
-		iTween.RotateAdd(Joint2, iTween.Hash("x", Joint2Slider.GetComponent<Slider>().value - temp2, "easeType", iTween.EaseType.linear, "loopType", "none"));
-		temp2 = Joint2Slider.GetComponent<Slider>().value;
+		// RotateAdd adds the slider's change since the last event, so the joint follows the slider
+		// however many events a drag sends.
+		iTween.RotateAdd(Joint2, iTween.Hash("x", Joint2Slider.GetComponent<Slider>().value - lastJoint2Value, "easeType", iTween.EaseType.linear, "loopType", "none"));
+		lastJoint2Value = Joint2Slider.GetComponent<Slider>().value;
 	}
 	public void LeftRightSliderUsed()
 	{
