@@ -67,7 +67,6 @@ public class GameTests {
 		get { return Get ("MainCam").GetComponent<SmoothFollow> ().target; }
 	}
 
-	// Job 1
 	[Fact]
 	public void PlayShowsLoadingAndLoadsTheLevelSelect () {
 		Play (0);
@@ -77,7 +76,6 @@ public class GameTests {
 		Assert.Equal (1, Scene);
 	}
 
-	// Job 2
 	[Fact]
 	public void LevelSelectHidesTheLocksOfOpenLevelsAndLivesOn () {
 		Play (3, "click PlayButtonPressed");
@@ -93,7 +91,6 @@ public class GameTests {
 		Assert.NotSame (levelManager, GameObject.Find ("LevelManager"));
 	}
 
-	// Job 3
 	[Fact]
 	public void PanelsShowOneAtATimeWithItsButtonDisabled () {
 		Play (0, "click PlayButtonPressed", "click OnClickMoveRight");
@@ -108,7 +105,6 @@ public class GameTests {
 		Assert.True (Get ("RightMovebtn").GetComponent<Button> ().enabled);
 	}
 
-	// Job 4
 	[Fact]
 	public void ChoosingALevelLoadsGameplayAndBackOrEscapeLoadsTheMenu () {
 		Play (0, Level (3));
@@ -121,7 +117,6 @@ public class GameTests {
 		Assert.Equal (0, Scene);
 	}
 
-	// Job 5
 	[Fact]
 	public void TruckPathStartsWithSandInTheTruckAndItsArrow () {
 		Play (0, Level (2));
@@ -132,7 +127,6 @@ public class GameTests {
 		Assert.Equal (1, Time.timeScale);
 	}
 
-	// Job 6
 	[Fact]
 	public void ClockCountsDownAndTimeOutShowsDefeat () {
 		Play (0, Level (1));
@@ -144,7 +138,6 @@ public class GameTests {
 		Assert.False (Driven ("Excavator"));
 	}
 
-	// Job 7
 	[Fact]
 	public void PauseStopsTheClockAndResumeDrivesTheSameVehicle () {
 		Play (0, Level (3), "click paused");
@@ -159,7 +152,6 @@ public class GameTests {
 		Assert.Equal (1, Time.timeScale);
 	}
 
-	// Job 8
 	[Fact]
 	public void RestartMainMenuExitAndSelectLevelLoadTheirScene () {
 		Play (0, Level (1), "click paused", "click Restart");
@@ -173,7 +165,6 @@ public class GameTests {
 		Assert.Equal (0, Scene);
 	}
 
-	// Job 9
 	[Fact]
 	public void NextLoadsTheNextLevelWithItsPath () {
 		Play (0, Level (2), "click Next");
@@ -183,7 +174,6 @@ public class GameTests {
 		Assert.False (Driven ("Truck"));
 	}
 
-	// Job 10
 	[Fact]
 	public void ExcavatorLoadsSandAndHandsOverToTheTruck () {
 		Play (0, Level (5), "enter Jaw Beach");
@@ -207,7 +197,6 @@ public class GameTests {
 		Assert.Equal (2, PlayerPrefs.GetInt ("OpenLevels"));
 	}
 
-	// Job 11
 	[Fact]
 	public void TruckCountsEachPatchOnceAndWinsLevelTwo () {
 		Play (2, Level (2));
@@ -225,7 +214,6 @@ public class GameTests {
 		Assert.True (Get ("WinDialogue").activeSelf);
 	}
 
-	// Job 12
 	[Fact]
 	public void RollerWinsLevelThreeAndUnlocksTheNext () {
 		Play (3, Level (3));
@@ -241,7 +229,6 @@ public class GameTests {
 		Assert.True (Get ("WinDialogue").activeSelf);
 	}
 
-	// Job 13
 	[Fact]
 	public void PainterPaintsEachPatchOnceAndUnlocksOneLevel () {
 		Play (4, Level (4));
@@ -257,7 +244,6 @@ public class GameTests {
 		Assert.True (Get ("WinDialogue").activeSelf);
 	}
 
-	// Job 14
 	[Fact]
 	public void SlidersMoveTheArmAndZonesSnapTheLoader () {
 		Play (0, Level (1), "set Joint1Slider 30", "set Joint2Slider 10", "set Joint2Slider 10", "set LeftRightSlider 5");
@@ -279,7 +265,6 @@ public class GameTests {
 		Assert.False (Get ("MainCam").activeSelf);
 	}
 
-	// Job 15
 	[Fact]
 	public void PauseMenuStoresTheControlModeAndTogglesSound () {
 		Play (0, Level (1), "click OnClickSteering");
@@ -308,7 +293,6 @@ public class GameTests {
 		Assert.Equal (0, Scene);
 	}
 
-	// Job 16
 	[Fact]
 	public void CameraFollowsItsTargetFromBehindAndAbove () {
 		Play (0, Level (1), "wait 3");
@@ -322,7 +306,6 @@ public class GameTests {
 		Assert.Same (Get ("Truck").transform, CameraTarget);
 	}
 
-	// Job 17
 	[Fact]
 	public void DayClockRaisesTheSunAtSix () {
 		Play (0, Level (1), "wait 35");
