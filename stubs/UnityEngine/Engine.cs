@@ -65,7 +65,7 @@ namespace UnityEngine {
 				return false;
 			scene = pending;
 			pending = -1;
-			foreach (var gameObject in Objects.Where (o => !o.kept).ToArray ())
+			foreach (var gameObject in Objects.Where (o => !o.keptOnLoad).ToArray ())
 				Destroy (gameObject);
 			invokes.RemoveAll (i => !i.script);
 			Scenes[scene] ();

@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine {
 
 	public class Object {
-		internal bool destroyed, kept;
+		internal bool destroyed, keptOnLoad;
 
 		public virtual string name { get; set; }
 
@@ -19,7 +19,7 @@ namespace UnityEngine {
 		}
 
 		public static void DontDestroyOnLoad (Object target) {
-			target.kept = true;
+			target.keptOnLoad = true;
 		}
 
 		/// <summary>
